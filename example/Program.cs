@@ -7,14 +7,17 @@ Enemy[] enemies={Scene.grawr,Scene.jug,Scene.octoeye};
 for(int frame=1;frame<=600;frame++)
 {
 	Time.Play(1);
-	Enemy aim=null;
-	foreach(Enemy e in enemies)
-		if(e && e.GetComponent<Killable>().alive && (!aim || Distance(e)<Distance(aim)))
-			aim=e;
-	if(frame%50==25 && aim)
+	if(frame%50==25)
 	{
-		Scene.gun.transform.forward=aim.transform.FindChild("body").position-Scene.gun.transform.position;
-		Scene.gun.Fire();
+		Enemy aim=null;
+		foreach(Enemy e in enemies)
+			if(e && e.GetComponent<Killable>().alive && (!aim || Distance(e)<Distance(aim)))
+				aim=e;
+		if(aim)
+		{
+			Scene.gun.transform.forward=aim.transform.FindChild("body").position-Scene.gun.transform.position;
+			Scene.gun.Fire();
+		}
 	}
 	if(frame%50>0)
 		continue;
