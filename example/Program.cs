@@ -15,7 +15,7 @@ for(int frame=1;frame<=600;frame++)
 				aim=e;
 		if(aim)
 		{
-			Scene.gun.transform.forward=aim.transform.FindChild("body").position-Scene.gun.transform.position;
+			Scene.gun.transform.forward=Scene.Body(aim).position-Scene.gun.transform.position;
 			Scene.gun.Fire();
 		}
 	}
@@ -30,5 +30,5 @@ System.Console.WriteLine($"After {Time.time:0} s: player health {player.health},
 
 float Distance(Enemy e)
 {
-	return (e.transform.FindChild("body").position-player.transform.position).magnitude;
+	return (Scene.Body(e).position-player.transform.position).magnitude;
 }

@@ -63,6 +63,13 @@ public static class Scene {
 		octoeye.floatForce=5000;
 	}
 	/// <summary>
+	/// The enemy's body, the part that moves and is hit.
+	/// </summary>
+	public static Transform Body(Enemy e)
+	{
+		return e.transform.FindChild("body");
+	}
+	/// <summary>
 	/// A GameObject at a local position under parent, with a sphere collider of the radius unless it is 0.
 	/// </summary>
 	static GameObject Part(string name,Transform parent,Vector3 pos,float radius)

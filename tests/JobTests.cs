@@ -3,7 +3,6 @@ using Xunit;
 
 // Each test builds the example's scene and plays it through the engine stand-in.
 public class JobTests {
-	static Transform Body(Enemy e) { return e.transform.FindChild("body"); }
 	static Killable Killable(Enemy e) { return e.GetComponent<Killable>(); }
 	static float Distance(Transform t) { return (t.position-Scene.player.transform.position).magnitude; }
 
@@ -32,7 +31,7 @@ public class JobTests {
 		Scene.Build();
 		Scene.gun.numPellets=1;
 		Scene.gun.spread=0;
-		Transform body=Body(Scene.grawr);
+		Transform body=Scene.Body(Scene.grawr);
 		Scene.gun.transform.forward=body.position;
 		Scene.gun.Fire();
 		for(int i=0;i<20 && Killable(Scene.grawr).health==100;i++)
@@ -51,7 +50,7 @@ public class JobTests {
 		Scene.Build();
 		Time.Play(1);
 		Killable k=Killable(Scene.jug);
-		AudioSource sound=Body(Scene.jug).audio;
+		AudioSource sound=Scene.Body(Scene.jug).audio;
 		k.Hit(100,Vector3.forward);
 		Assert.True(k.alive);
 		Assert.Equal(Scene.jug.hitSound,sound.clip);
@@ -99,31 +98,31 @@ public class JobTests {
 		Scene.Build();
 		Scene.player.transform.position=new Vector3(0,0,-30);
 		Scene.player.Hit(101);
-		float z=Body(Scene.octoeye).position.z;
+		float z=Scene.Body(Scene.octoeye).position.z;
 		Time.Play(100);
-		Assert.True(Body(Scene.octoeye).position.z>z+1);
+		Assert.True(Scene.Body(Scene.octoeye).position.z>z+1);
 	}
 
 	[Fact]
 	public void EnemiesCloseInAndAFloatingOneRisesToItsHeight()
 	{
 		Scene.Build();
-		float jug=Distance(Body(Scene.jug)), octoeye=Distance(Body(Scene.octoeye));
+		float jug=Distance(Scene.Body(Scene.jug)), octoeye=Distance(Scene.Body(Scene.octoeye));
 		Transform arm=Scene.grawr.transform.FindChild("armL2");
 		float grawr=Distance(arm);
 		Time.Play(100);
-		Assert.True(Distance(Body(Scene.jug))<jug-2);
-		Assert.True(Distance(Body(Scene.octoeye))<octoeye-2);
+		Assert.True(Distance(Scene.Body(Scene.jug))<jug-2);
+		Assert.True(Distance(Scene.Body(Scene.octoeye))<octoeye-2);
 		Assert.True(Distance(arm)<grawr-1);
 		Time.Play(100);
-		Assert.InRange(Body(Scene.octoeye).position.y,0.5f,1.1f);
+		Assert.InRange(Scene.Body(Scene.octoeye).position.y,0.5f,1.1f);
 	}
 
 	[Fact]
 	public void AnEnemyFacingAwayTurnsBeforeItMoves()
 	{
 		Scene.Build();
-		Transform body=Body(Scene.jug);
+		Transform body=Scene.Body(Scene.jug);
 		Vector3 start=body.position;
 		Time.Play(5);
 		Assert.Equal(start,body.position);
@@ -144,7 +143,7 @@ public class JobTests {
 	public void GrawrsJawSwingsAndOpensOnDeath()
 	{
 		Scene.Build();
-		Transform body=Body(Scene.grawr);
+		Transform body=Scene.Body(Scene.grawr);
 		float min=0, max=0;
 		for(int i=0;i<40;i++)
 		{
@@ -196,7 +195,7 @@ public class JobTests {
 		Assert.Equal(1,Scene.player.minerals);
 		Assert.False(Scene.mineral);
 		Scene.Build();
-		Scene.mineral.transform.position=Body(Scene.grawr).position;
+		Scene.mineral.transform.position=Scene.Body(Scene.grawr).position;
 		Time.Play(1);
 		Assert.Equal(0,Scene.player.minerals);
 		Assert.True(Scene.mineral);
@@ -206,8 +205,8 @@ public class JobTests {
 	public void BodyPartTimerCountsDownToZeroAndStopsWhileIdleStays()
 	{
 		Scene.Build();
-		BodyPart timed=Body(Scene.jug).gameObject.AddComponent<BodyPart>();
-		BodyPart idle=Body(Scene.jug).gameObject.AddComponent<BodyPart>();
+		BodyPart timed=Scene.Body(Scene.jug).gameObject.AddComponent<BodyPart>();
+		BodyPart idle=Scene.Body(Scene.jug).gameObject.AddComponent<BodyPart>();
 		timed.disableTimer=0.05f;
 		Time.Play(10);
 		Assert.InRange(timed.disableTimer,-0.02f,0);
