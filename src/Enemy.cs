@@ -57,12 +57,13 @@ public class Enemy : MonoBehaviour {
 	}
 	protected virtual void Start () {
 		target=GameObject.FindGameObjectWithTag("Player").transform;
+		distToTarget=(target.position-body.position).magnitude;
 	}
 	
 	// Update is called once per frame
 	protected virtual void Update () {
-		// Distance is only refreshed in FixedUpdate, so this uses the previous physics step's
-		// value; it starts at 1000 and is set on the first physics step, before any Update runs.
+		// Distance is refreshed in FixedUpdate, so this uses the previous physics step's value;
+		// Start sets the first one, as a frame may run Update before any physics step.
 		if(distToTarget > 40)
 		{
 			Destroy(gameObject);

@@ -28,8 +28,8 @@ public class Jug : Enemy {
 		// giving a diagonal gait swinging 60 degrees either way.
 		leg1.localEulerAngles=leg1Euler+Vector3.forward*60*Global.Phase(20,0+phaseShift);
 		leg4.localEulerAngles=leg4Euler+Vector3.forward*60*Global.Phase(20,0+phaseShift);
-		leg2.localEulerAngles=leg2Euler+Vector3.forward*60*Global.Phase(20,.5f+phaseShift);
-		leg3.localEulerAngles=leg3Euler+Vector3.forward*60*Global.Phase(20,.5f+phaseShift);
+		leg2.localEulerAngles=leg2Euler+Vector3.forward*60*Global.Phase(20,1f+phaseShift);
+		leg3.localEulerAngles=leg3Euler+Vector3.forward*60*Global.Phase(20,1f+phaseShift);
 	}
 	protected override void MoveTotarget()
 	{

@@ -137,6 +137,12 @@ public class JobTests {
 		Time.Play(1);
 		Assert.False(Scene.grawr);
 		Assert.True(Scene.jug);
+		// One spawned on a frame that runs no physics step gets Start and Update alone, and stays.
+		Scene.Build();
+		Scene.jug.SendMessage("Start");
+		Scene.jug.SendMessage("Update");
+		Time.Play(1);
+		Assert.True(Scene.jug);
 	}
 
 	[Fact]
