@@ -93,8 +93,7 @@ public class Enemy : MonoBehaviour {
 				// toggle.
 				blinkTimer+=0.05f;
 				visible=!visible;
-				Renderer[] r=GetComponentsInChildren<Renderer>();
-				foreach(Renderer rr in r)
+				foreach(Renderer rr in GetComponentsInChildren<Renderer>())
 				{
 					rr.enabled=visible;
 				}

@@ -49,14 +49,13 @@ public class Gun : MonoBehaviour {
 		reloadTimer=reloadTime;
 		flare.enabled=true;
 		flare.range=Random.Range(5f,20f);
-		Quaternion qr;
 		shootTimer=0.1f;
 		for(int i=0;i<numPellets;i++)
 		{
 			// A random point on a sphere scaled by spread is used as Euler angles in degrees, so
 			// each axis tilts by up to spread.
 			Vector3 sprd = Random.onUnitSphere*spread;
-			qr=tip.rotation * Quaternion.Euler(sprd);
+			Quaternion qr=tip.rotation * Quaternion.Euler(sprd);
 			// Each pellet needs a Projectile component on the bullet prefab.
 			GameObject b = Instantiate(bullet,tip.position,qr)as GameObject;
 			Projectile proj = b.GetComponent<Projectile>();

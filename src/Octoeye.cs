@@ -22,8 +22,7 @@ public class Octoeye : Enemy {
 		{
 			Vector3 dir=target.position - eye.position;
 			// The eye turns only partway each frame, easing toward the target.
-			Vector3 v = Vector3.Slerp(eye.forward,dir,Time.deltaTime);
-			eye.forward=v;
+			eye.forward=Vector3.Slerp(eye.forward,dir,Time.deltaTime);
 		}
 	}
 	protected override void FixedUpdate () {
