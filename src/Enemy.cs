@@ -162,10 +162,10 @@ public class Enemy : MonoBehaviour {
 			Vector3 mag=Vector3.up*(f-fb)*floatForce;
 			body.AddForce(mag*Time.deltaTime);
 		}
-		float tdist=RotateTotarget();
+		float angleToTarget=RotateTotarget();
 		// Moves only when facing within 60 degrees of the target, so it turns first and then
 		// walks.
-		if(tdist<60)
+		if(angleToTarget<60)
 		{
 			MoveTotarget();
 		}
